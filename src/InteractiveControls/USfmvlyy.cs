@@ -1,0 +1,33 @@
+using System.Drawing;
+namespace InteractiveControls
+{
+	using System.Drawing;
+	using NinjaTrader.Indicator;
+	internal interface IChartInteraction
+	{
+		void Refresh();
+		PlotObjects PlotObject
+		{
+			get;
+		}
+		void ClearMouseClicks();
+		void SetMouseClick(int barNo, double price);
+		void ButtonOp(string op);
+		Color GetColor();
+	}
+}
+namespace PlotStyles
+{
+	internal enum PlotStyle
+	{
+		Triangle,
+		Square,
+		Circle,
+		Diamond,
+		Line,
+		Step,
+		Dash,
+		Histogram,
+		Dot
+	}
+}
