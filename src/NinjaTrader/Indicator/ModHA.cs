@@ -423,4 +423,19 @@ namespace NinjaTrader.Indicator
         }
         #endregion
     }
+
+    public partial class Indicator
+    {
+        /// <summary>
+        /// modified Heikin-Ashi technique compares current bar open to close range with prior bars
+        /// </summary>
+        public ModHA ModHA(IDataSeries input, int maxCompBars, int minCompBars)
+        {
+            ModHA indicator = new ModHA();
+            indicator.Input = input;
+            indicator.MaxCompBars = maxCompBars;
+            indicator.MinCompBars = minCompBars;
+            return Run(indicator);
+        }
+    }
 }

@@ -49,4 +49,16 @@ namespace NinjaTrader.Indicator {
         }
         #endregion
     }
+
+    public partial class Indicator {
+        /// <summary>
+        /// The Momentum indicator measures the amount that a security's price has changed over a given time span.
+        /// </summary>
+        public Momentum Momentum(IDataSeries input, int period) {
+            Momentum indicator = new Momentum();
+            indicator.Input = input;
+            indicator.Period = period;
+            return Run(indicator);
+        }
+    }
 }

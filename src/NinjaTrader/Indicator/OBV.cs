@@ -47,4 +47,17 @@ namespace NinjaTrader.Indicator
             return;
         }
     }
+
+    public partial class Indicator
+    {
+        /// <summary>
+        /// OBV (On Balance Volume) is a running total of volume.
+        /// </summary>
+        public OBV OBV(NinjaTrader.Data.IDataSeries input)
+        {
+            OBV indicator = new OBV();
+            indicator.Input = input;
+            return Run(indicator);
+        }
+    }
 }

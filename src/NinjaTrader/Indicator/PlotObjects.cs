@@ -769,11 +769,15 @@ namespace NinjaTrader.Indicator
 		#region ReversedShapeMarker
 		internal partial class ReversedShapeMarker : ShapeMarker
 		{
+			internal ReversedShapeMarker(string targetTag, string tag, int startBars, double price, double extreamPrice, bool fromLong) : base(targetTag, startBars, extreamPrice, price, fromLong ? Color.Red : Color.Green, tag, !fromLong)
+			{ }
 		}
 		#endregion
 		#region DirectionalShapeMarker
 		internal partial class DirectionalShapeMarker : ShapeMarker
 		{
+			internal DirectionalShapeMarker(string targetTag, string tag, int startBars, double price, double extreamPrice, bool isLong) : base(targetTag, startBars, extreamPrice, price, isLong ? Color.Green : Color.Red, tag, isLong)
+			{ }
 		}
 		#endregion
 		#region DotPlot
@@ -948,6 +952,9 @@ namespace NinjaTrader.Indicator
 			internal Color OutlineColor;
 			internal string Note;
 			
+			internal StylePlot(string tag, int startBars, double startY, Color color) : base(tag, startBars, startY, color)
+			{ }
+			
 			internal override void Draw(Graphics graphics)
 			{
 				
@@ -958,6 +965,9 @@ namespace NinjaTrader.Indicator
 		internal partial class LabelPlot : PlotObject
 		{
 			internal string Label;
+			
+			internal LabelPlot(string tag, int startBars, double startY, Color color) : base(tag, startBars, startY, color)
+			{ }
 			
 			internal override void Draw(Graphics graphics)
 			{
