@@ -201,7 +201,8 @@ namespace NinjaTrader.Indicator
 		public void RemoveEntry()
 		{
 			string targetTag = NativeLoader.DecodeBase64Unicode("RQBOAFQAUgBZADoA") + currentBar.ToString();
-			RemovePlot(targetTag);
+			RemovePlot(targetTag + NativeLoader.DecodeBase64Unicode("TAA="));
+			RemovePlot(targetTag + NativeLoader.DecodeBase64Unicode("UwA="));
 		}
 		internal ShapeMarker AddReversedMarker(string tag, int startBars, double startY, bool fromLong, double firstPrice, double secondPrice)
 		{
@@ -335,7 +336,7 @@ namespace NinjaTrader.Indicator
 			internal bool IsInitialized;
 			internal PlotObjects Owner;
 			internal bool IsVisible = true;
-			internal bool IsArchived = true;
+			internal bool IsArchived = false;
 			
 			internal PlotObject(string tag, int startBars, double startY, Color color)
 			{
