@@ -9,7 +9,9 @@ public class SettingsTests
 {
 	static string NewUserDataDir()
 	{
-		string folder = Path.Combine(Path.GetTempPath(), "indicators-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+		string folder = Path.Combine(Path.GetTempPath(), "indicators-tests") + Path.DirectorySeparatorChar;
+		if (Directory.Exists(folder))
+			Directory.Delete(folder, true);
 		Directory.CreateDirectory(folder);
 		NinjaTrader.Cbi.Core.UserDataDir = folder;
 		return folder;

@@ -19,18 +19,10 @@ namespace NinjaTrader.Gui.Chart
 		public string Name { get; private set; }
 	}
 
+	/// <summary>A horizontal line at a value; the stand-in draws no lines.</summary>
 	public class Line
 	{
-		public Line(Color color, double value, string name)
-		{
-			Pen = new Pen(color);
-			Value = value;
-			Name = name;
-		}
-
-		public Pen Pen { get; private set; }
-		public double Value { get; private set; }
-		public string Name { get; private set; }
+		public Line(Color color, double value, string name) { }
 	}
 
 	public class ChartStyle

@@ -61,28 +61,42 @@ static int is_key(const char *start, const char *end, const char *key, const cha
 	return (size_t)(name_end - start) == strlen(key) && strncasecmp(start, key, name_end - start) == 0;
 }
 
-int GetPrivateProfileString(const char *section, const char *key, const char *defaultValue,
-	char *returnedValue, int size, const char *filePath)
+/* Finds the key's line in the section and its value; NULL where there is none, with *insert_at after the
+ * section's last line (NULL where there is no such section). */
+static const char *find_key(const char *text, const char *section, const char *key, const char **line_end,
+	const char **value, const char **value_end, const char **insert_at)
 {
-	char *text = read_file(filePath);
-	const char *line, *end, *found, *found_end, *value = defaultValue ? defaultValue : "", *value_end = value + strlen(value);
-	int in_section = 0, length;
+	const char *line, *end;
+	int in_section = 0;
+	*insert_at = NULL;
 	for (line = text; line && *line; line = *end ? end + 1 : end) {
 		end = line + strcspn(line, "\r\n");
 		int header = is_section(line, end, section);
 		if (header >= 0)
 			in_section = header;
-		else if (in_section && is_key(line, end, key, &found, &found_end)) {
-			value = found;
-			value_end = found_end;
-			break;
+		else if (in_section && is_key(line, end, key, value, value_end)) {
+			*line_end = end;
+			return line;
 		}
+		if (in_section)
+			*insert_at = *end ? end + 1 : end;
+	}
+	return NULL;
+}
+
+int GetPrivateProfileString(const char *section, const char *key, const char *defaultValue,
+	char *returnedValue, int size, const char *filePath)
+{
+	char *text = read_file(filePath);
+	const char *line_end, *insert_at, *value, *value_end;
+	int length;
+	if (!find_key(text, section, key, &line_end, &value, &value_end, &insert_at)) {
+		value = defaultValue ? defaultValue : "";
+		value_end = value + strlen(value);
 	}
 	length = (int)(value_end - value);
-	if (size <= 0)
-		length = 0;
-	else if (length > size - 1)
-		length = size - 1;
+	if (length > size - 1)
+		length = size > 0 ? size - 1 : 0;
 	if (size > 0) {
 		memcpy(returnedValue, value, length);
 		returnedValue[length] = '\0';
@@ -94,22 +108,9 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 int64_t WritePrivateProfileString(const char *section, const char *key, const char *value, const char *filePath)
 {
 	char *text = read_file(filePath);
-	const char *line, *end, *found, *found_end, *insert_at = NULL, *replace = NULL, *replace_end = NULL;
-	int in_section = 0;
+	const char *replace_end, *found, *found_end, *insert_at;
+	const char *replace = find_key(text, section, key, &replace_end, &found, &found_end, &insert_at);
 	FILE *f;
-	for (line = text; line && *line; line = *end ? end + 1 : end) {
-		end = line + strcspn(line, "\r\n");
-		int header = is_section(line, end, section);
-		if (header >= 0)
-			in_section = header;
-		else if (in_section && is_key(line, end, key, &found, &found_end)) {
-			replace = line;
-			replace_end = end;
-			break;
-		}
-		if (in_section)
-			insert_at = *end ? end + 1 : end;
-	}
 	if (!(f = fopen(filePath, "wb"))) {
 		free(text);
 		return 0;
