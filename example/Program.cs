@@ -47,11 +47,13 @@ static class Program
 	static Bars ReadBars(string path)
 	{
 		Bars bars = new Bars();
-		foreach (string line in File.ReadAllLines(path).Where(l => l.Trim().Length > 0))
+		string[] lines = File.ReadAllLines(path).Where(l => l.Trim().Length > 0).ToArray();
+		for (int i = 0; i < lines.Length; i++)
 		{
+			string line = lines[i];
 			string[] f = line.Split(',');
 			DateTime time;
-			if (bars.Count == 0 && !DateTime.TryParse(f[0], CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+			if (i == 0 && !DateTime.TryParse(f[0], CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
 				continue;
 			if (f.Length != 6)
 				throw new FormatException("a bar needs time,open,high,low,close,volume: " + line);
