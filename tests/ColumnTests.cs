@@ -92,6 +92,8 @@ public class ColumnTests
 	{
 		Column column = MakeColumn();
 		Assert.Equal((12 + 9 + 15) / 3.0, column.SMA(3)[0], 9);
+		// while it caught up, it read its input at its own bar
+		Assert.Equal((10 + 12) / 2.0, column.SMA(3).Value.Get(1), 9);
 		Assert.Equal(15 - 12, column.Momentum(2)[0], 9);
 		Assert.Equal(100 - 30 + 70, column.OBV()[0], 9);
 	}
