@@ -71,10 +71,9 @@ public class CalculatorTests
 	[Fact]
 	public void ParabolicStopReversesBothWaysWithItsAccelerationHeldAtTheLimit()
 	{
-		Bars bars = new Bars();
-		double[,] highLow = { { 10, 9 }, { 11, 10 }, { 12, 11 }, { 14, 13 }, { 18, 17 }, { 22, 21 }, { 21, 15 }, { 16, 12 }, { 13, 8 }, { 11, 3 } };
-		for (int i = 0; i < highLow.GetLength(0); i++)
-			bars.Add(DateTime.Today.AddMinutes(i), highLow[i, 1], highLow[i, 0], highLow[i, 1], highLow[i, 1], 0);
+		double[][] highLow = { new double[] { 10, 9 }, new double[] { 11, 10 }, new double[] { 12, 11 }, new double[] { 14, 13 }, new double[] { 18, 17 },
+			new double[] { 22, 21 }, new double[] { 21, 15 }, new double[] { 16, 12 }, new double[] { 13, 8 }, new double[] { 11, 3 } };
+		Bars bars = TestBars.Make(Array.ConvertAll(highLow, r => new[] { r[1], r[0], r[1], r[1], 0 }));
 		List<double[]> results = Drive<double[]>(bars, ind =>
 		{
 			ParabolicStop.ParabolicStopCalculator stop = new ParabolicStop.ParabolicStopCalculator(ind, 0.1, 0.2);

@@ -15,9 +15,6 @@ static class TestBars
 	/// <summary>Bars whose open, high, low and close are all the given close, with volume 100.</summary>
 	public static Bars Closes(params double[] closes)
 	{
-		Bars bars = new Bars();
-		foreach (double c in closes)
-			bars.Add(new DateTime(2024, 1, 2, 9, 30, 0).AddMinutes(bars.Count), c, c, c, c, 100);
-		return bars;
+		return Make(Array.ConvertAll(closes, c => new[] { c, c, c, c, 100 }));
 	}
 }
