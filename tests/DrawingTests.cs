@@ -188,6 +188,7 @@ public class DrawingTests
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddFilledEllipse("ellipse", 7, 70, 3, 30, Color.Red, Color.Blue, 10), new Point(140, 50), Color.Blue, new Point(122, 32)),
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddFormattedText("text", "Hi", 5, 50, Color.Blue, font, StringAlignment.Near, Color.Empty, Color.Blue, 10), new Point(143, 50), Color.Blue, new Point(135, 50)),
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddAlignedText("aligned", "Hi", 5, 5, Color.Blue, font, StringAlignment.Near, StringAlignment.Far, StringAlignment.Far, Color.Empty, Color.Blue, 10), new Point(190, 86), Color.Blue, new Point(150, 50)),
+			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddAlignedText("centred", "Hi", 5, 0, Color.Blue, font, StringAlignment.Near, StringAlignment.Far, StringAlignment.Center, Color.Empty, Color.Blue, 10), new Point(190, 50), Color.Blue, new Point(190, 2)),
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddSquare("square", 5, 50, Color.Red), new Point(140, 50), Color.Red, new Point(150, 50)),
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddDiamond("diamond", 5, 50, Color.Red), new Point(140, 46), Color.Red, new Point(140, 56)),
 			Tuple.Create<Action<PlotObjects>, Point, Color, Point>(p => p.AddDot("dot", 5, 50, Color.Red), new Point(140, 50), Color.Red, new Point(145, 55)),

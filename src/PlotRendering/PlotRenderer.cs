@@ -282,6 +282,7 @@ namespace PlotRendering
 							{
 								drawPen.Color = pathColor;
 								graphics.DrawPath(drawPen, path);
+								path.Dispose();
 								path = new GraphicsPath();
 							}
 							prevX = -1;
@@ -307,6 +308,7 @@ namespace PlotRendering
 									if (path != null)
 									{
 										graphics.DrawPath(drawPen, path);
+										path.Dispose();
 									}
 									path = new GraphicsPath();
 								}
@@ -333,6 +335,7 @@ namespace PlotRendering
 												graphics.DrawPath(drawPen, path);
 												break;
 										}
+										path.Dispose();
 									}
 									path = new GraphicsPath();
 								}
@@ -380,7 +383,12 @@ namespace PlotRendering
 				{
 					drawPen.Color = pathColor;
 					graphics.DrawPath(drawPen, path);
+					path.Dispose();
 				}
+			}
+			if (drawPen != null)
+			{
+				drawPen.Dispose();
 			}
 			debugStep = 11;
 		}
@@ -456,10 +464,7 @@ namespace PlotRendering
 				else
 				{
 					framePen.Color = color;
-					if (drawOutline)
-					{
-						graphics.DrawPolygon(framePen, points);
-					}
+					graphics.DrawPolygon(framePen, points);
 				}
 			}
 			else if (style == PlotStyle.Diamond)

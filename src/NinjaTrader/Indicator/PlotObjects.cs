@@ -84,6 +84,7 @@ namespace NinjaTrader.Indicator
 				PlotObject remove = PlotsByTag[tag];
 				PlotsByTag.Remove(tag);
 				plotList.Remove(remove);
+				markersNeedRecalc = true;
 				
 				if(useForBackup && !remove.IsArchived)
 					HistoricalPlots.Add(remove);
@@ -234,6 +235,7 @@ namespace NinjaTrader.Indicator
 				PlotObject remove = PlotsByTag[plot.Tag];
 				PlotsByTag[plot.Tag] = plot;
 				plotList.Remove(remove);
+				markersNeedRecalc = true;
 
 				if (useForBackup && !remove.IsArchived)
 					HistoricalPlots.Add(remove);
@@ -509,7 +511,7 @@ namespace NinjaTrader.Indicator
 				{
 					graphics.FillPolygon(FillBrush, PolygonPoints);
 					if(HasOutline)
-						graphics.DrawPolygon(new Pen(Color.Black), PolygonPoints);
+						graphics.DrawPolygon(Pens.Black, PolygonPoints);
 				}
 				else
 					graphics.DrawPolygon(OutlinePen, PolygonPoints);
@@ -796,7 +798,7 @@ namespace NinjaTrader.Indicator
 				}
 				graphics.FillEllipse(FillBrush, GetX() - radius / 2, GetY() - radius / 2 + VerticalGap, radius, radius);
 				if(HasOutline)
-					graphics.DrawEllipse(new Pen(Color.Black), GetX() - radius / 2, GetY() - radius / 2 + VerticalGap, radius, radius);
+					graphics.DrawEllipse(Pens.Black, GetX() - radius / 2, GetY() - radius / 2 + VerticalGap, radius, radius);
 			}
 		}
 		#endregion
@@ -874,7 +876,7 @@ namespace NinjaTrader.Indicator
 				graphics.SmoothingMode = SmoothingMode.None;
 				graphics.FillRectangle(FillBrush, GetX() - radius / 2, GetY() - radius / 2, radius, radius);
 				if(HasOutline)
-					graphics.DrawRectangle(new Pen(Color.Black), GetX() - radius / 2, GetY() - radius / 2, radius, radius);
+					graphics.DrawRectangle(Pens.Black, GetX() - radius / 2, GetY() - radius / 2, radius, radius);
 				graphics.SmoothingMode = old;
 			}
 		}
@@ -906,7 +908,7 @@ namespace NinjaTrader.Indicator
 				else if(VerticalAnchor == StringAlignment.Far)						
 					return Bounds.Bottom - (int)StartPrice;									
 				else						
-					return 0;
+					return Bounds.Top + (Bounds.Bottom - Bounds.Top) / 2 + (int)StartPrice;
 			}
 
 			private int GetEffectiveLabelY()
