@@ -240,6 +240,7 @@ public class DrawingTests
 		PlotObjects.PlotObject exit = plots.AddReversedMarker("exit", 0, 50, true, 40, 45);
 		plots.RemoveEntry();
 		Assert.Equal(new[] { exit }, plots.PlotsByTag.Values);
+		plots.ArchivePlot(exit);
 		plots.ClearPlots();
 		Assert.Empty(plots.PlotsByTag);
 		Assert.Equal(6, plots.HistoricalPlots.Count);

@@ -73,7 +73,9 @@ namespace NinjaTrader.Indicator
 		internal void ClearPlots()
 		{
 			if(useForBackup)
-				HistoricalPlots.AddRange(PlotsByTag.Values);
+				foreach(PlotObject plot in PlotsByTag.Values)
+					if(!plot.IsArchived)
+						HistoricalPlots.Add(plot);
 			PlotsByTag.Clear();
 			plotList.Clear();
 		}
