@@ -72,7 +72,7 @@ class NativeLoader
 								
 						try
 						{
-							if (LoadNativeLibrary(location, ptrmodule))
+							if (LoadNativeLibrary(location, ptrmodule) || LoadNativeLibraryByName(location, ptrmodule))
 							{
 								break;
 							}
@@ -102,6 +102,8 @@ class NativeLoader
 					}
 				}
 				catch (DllNotFoundException)
+				{}
+				catch (OverflowException)
 				{}
 			}
 		}

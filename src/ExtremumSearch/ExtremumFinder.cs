@@ -16,7 +16,8 @@ namespace ExtremumSearch
 		 {
 			int foundIndex = -1;
 			
-			if (SearchExtremum(series, maxBars, leftStrength, rightStrength, 1, ref foundIndex) != -1)
+			SearchExtremum(series, maxBars, leftStrength, rightStrength, 1, ref foundIndex);
+			if (foundIndex != -1)
 			{
 				return foundIndex;
 			}
@@ -28,7 +29,8 @@ namespace ExtremumSearch
 		 {
 			int foundIndex = -1;
 			
-			if (SearchExtremum(series, maxBars, leftStrength, rightStrength, -1, ref foundIndex) != -1)
+			SearchExtremum(series, maxBars, leftStrength, rightStrength, -1, ref foundIndex);
+			if (foundIndex != -1)
 			{
 				return foundIndex;
 			}
