@@ -52,7 +52,7 @@ namespace NinjaTrader.Indicator
         protected override void Initialize()
         {
             this.myBrushGreenD = new SolidBrush(Color.Red);
-            this.myBrushGreenW = new SolidBrush(Color.Gold);
+            this.myBrushGreenW = new SolidBrush(this.PenWarning.Color);
             this.myBrushGreenU = new SolidBrush(Color.LightGreen);
             this.PenUp = new Pen(Color.LightGreen);
             this.PenDown = new Pen(Color.Red);
@@ -130,7 +130,7 @@ namespace NinjaTrader.Indicator
             else
             {
                 this.haClose.Set((Open[0] + High[0] + Low[0] + Close[0]) / 4);
-                this.haOpen.Set((Open[1] + Close[1]) / 2);
+                this.haOpen.Set((this.haOpen[1] + this.haClose[1]) / 2);
             }
 
             this.highMax.Set(MaximumHigh(High[0], this.haOpen[0], this.haClose[0]));
@@ -328,6 +328,7 @@ namespace NinjaTrader.Indicator
             get { return this.penDown; }
             set { 
                 this.penDown = value; 
+                if (myBrushGreenD != null) myBrushGreenD.Dispose();
                 myBrushGreenD = new SolidBrush(value.Color); // 20070914
             }
         }
@@ -367,6 +368,7 @@ namespace NinjaTrader.Indicator
             get { return this.penUp; }
             set { 
                 this.penUp = value;
+                if (this.myBrushGreenU != null) this.myBrushGreenU.Dispose();
                 this.myBrushGreenU = new SolidBrush(value.Color); // 20070914
             }
         }
@@ -389,6 +391,7 @@ namespace NinjaTrader.Indicator
             set
             {
                 this.penWarning = value;
+                if (this.myBrushGreenW != null) this.myBrushGreenW.Dispose();
                 this.myBrushGreenW = new SolidBrush(value.Color); // 20070914
             }
         }
