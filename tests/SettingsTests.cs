@@ -36,6 +36,26 @@ public class SettingsTests
 		Assert.Equal(5, momentum.Period);
 	}
 
+	class Labelled : Indicator
+	{
+		public string Label { get; set; }
+		public int Period { get; set; }
+	}
+
+	[Fact]
+	public void AnUnsetStringIsSavedAndAKeyTheFileLacksLeavesItsPropertyAsItWas()
+	{
+		NewUserDataDir();
+		Final.IniFile.SaveProperties("study", new Momentum { Period = 21 });
+		Labelled labelled = new Labelled { Period = 5 };
+		Final.IniFile.ReadProperties("study", labelled);
+		Assert.Equal(5, labelled.Period);
+
+		Final.IniFile.SaveProperties("study", new Labelled { Period = 9 });
+		Final.IniFile.ReadProperties("study", labelled);
+		Assert.Equal(9, labelled.Period);
+	}
+
 	[Fact]
 	public void IniValuesAreWrittenReplacedAndKept()
 	{

@@ -71,11 +71,15 @@ namespace Final
 					if (writing)
 					{
 						object val = pi.GetValue(study, null);
-						iniFile.IniWriteValue(studyType.FullName, pi.Name, val.ToString());
+						iniFile.IniWriteValue(studyType.FullName, pi.Name, Convert.ToString(val));
 					}
 					else
 					{
 						string val = iniFile.IniReadValue(studyType.FullName, pi.Name);
+						if (val.Length == 0 && pi.PropertyType.IsValueType)
+						{
+							continue;
+						}
 						string typeOfProp = pi.PropertyType.Name;
 						if (typeOfProp == NativeLoader.DecodeBase64Unicode("SQBuAHQAMwAyAA=="))
 						{
