@@ -44,7 +44,7 @@ public class CalculatorTests
 			new double[] { 11, 11.5, 10.5, 11, 0 }, new double[] { 14, 15, 14, 15, 0 }, new double[] { 10, 10.5, 9, 9.5, 0 });
 		Assert.Equal(new double[] { 0, 1, 1.5, 2.5, 5 }, Drive<double>(bars, ind =>
 		{
-			AemAd7ztIhnhcRsorI.RangeSpreadCalculator spread = new AemAd7ztIhnhcRsorI.RangeSpreadCalculator(ind, 2);
+			RangeSpread.RangeSpreadCalculator spread = new RangeSpread.RangeSpreadCalculator(ind, 2);
 			return () => spread.Calculate();
 		}));
 	}

@@ -15,7 +15,7 @@ namespace TrendBands
 		private double averageRange;
 		private NinjaTrader.Data.DataSeries activeBand;
 		private int direction;
-		private AemAd7ztIhnhcRsorI.RangeSpreadCalculator rangeCalculator;
+		private RangeSpread.RangeSpreadCalculator rangeCalculator;
 
 		internal TrendBandsCalculator(NinjaTrader.Indicator.Indicator ind, int period, double standardDV) : base(ind) 
 		{
@@ -24,7 +24,7 @@ namespace TrendBands
 			this.period = period;
 			multiplier = standardDV;
 
-			rangeCalculator = new AemAd7ztIhnhcRsorI.RangeSpreadCalculator(ind, period);
+			rangeCalculator = new RangeSpread.RangeSpreadCalculator(ind, period);
 			upperBand = new NinjaTrader.Data.DataSeries(ind);
 			lowerBand = new NinjaTrader.Data.DataSeries(ind);
 			activeBand = new NinjaTrader.Data.DataSeries(ind);

@@ -1,4 +1,4 @@
-namespace AemAd7ztIhnhcRsorI
+namespace RangeSpread
 {
 	internal class RangeSpreadCalculator : IndicatorBridge.IndicatorWrapper
 	{
