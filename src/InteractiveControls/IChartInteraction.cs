@@ -1,4 +1,3 @@
-using System.Drawing;
 namespace InteractiveControls
 {
 	using System.Drawing;
@@ -14,20 +13,5 @@ namespace InteractiveControls
 		void SetMouseClick(int barNo, double price);
 		void ButtonOp(string op);
 		Color GetColor();
-	}
-}
-namespace PlotStyles
-{
-	internal enum PlotStyle
-	{
-		Triangle,
-		Square,
-		Circle,
-		Diamond,
-		Line,
-		Step,
-		Dash,
-		Histogram,
-		Dot
 	}
 }

@@ -1,0 +1,15 @@
+namespace PlotStyles
+{
+	internal enum PlotStyle
+	{
+		Triangle,
+		Square,
+		Circle,
+		Diamond,
+		Line,
+		Step,
+		Dash,
+		Histogram,
+		Dot
+	}
+}
