@@ -68,10 +68,10 @@ namespace PlotRendering
 			}
 		}
 
-		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, DataSeries series, NinjaTrader.Gui.Chart.Plot plot, PlotStyle plotHelperType)
+		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, DataSeries series, NinjaTrader.Gui.Chart.Plot plot, PlotStyle plotStyle)
 			: base()
 		{
-			Initialize(ind, plotHelperType);
+			Initialize(ind, plotStyle);
 			valueSeries = series;
 			if (plot != null)
 			{
@@ -80,13 +80,13 @@ namespace PlotRendering
 			}
 		}
 
-		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, PlotStyle marketPlotType, int signalSize, bool frame)
+		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, PlotStyle plotStyle, int signalSize, bool frame)
 			: base()
 		{
-			Initialize(ind, marketPlotType);
+			Initialize(ind, plotStyle);
 			markerSize = signalSize;
 			frameOnly = frame;
-			if (marketPlotType == PlotStyle.Line || marketPlotType == PlotStyle.Step || marketPlotType == PlotStyle.Dash || marketPlotType == PlotStyle.Circle)
+			if (plotStyle == PlotStyle.Line || plotStyle == PlotStyle.Step || plotStyle == PlotStyle.Dash || plotStyle == PlotStyle.Circle)
 			{
 				pen.Width = (int)signalSize;
 			}

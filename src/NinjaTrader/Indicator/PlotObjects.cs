@@ -55,9 +55,9 @@ namespace NinjaTrader.Indicator
 			}
 		}
 		
-		internal void AdvanceToBar(int e)
+		internal void AdvanceToBar(int bar)
 		{
-			currentBar = e;
+			currentBar = bar;
 			
 			if (useForBackup)
 			{
@@ -65,10 +65,10 @@ namespace NinjaTrader.Indicator
 				TagCursor = null;
 			}
 		}
-		internal void SetSource(Indicator e, ChartControl x)
+		internal void SetSource(Indicator ind, ChartControl chartControl)
 		{
-			BarInfo = new IndicatorBarInfo(e);
-			Chart = x;
+			BarInfo = new IndicatorBarInfo(ind);
+			Chart = chartControl;
 		}
 		internal void ClearPlots()
 		{
@@ -893,7 +893,7 @@ namespace NinjaTrader.Indicator
 			internal AlignedTextPlot(string tag, string text, Font font, StringAlignment alignment, int startBars, double startY, Color textColor, Color color, Color backColor, int opacity) : base(tag, text, font, alignment, startBars, startY, textColor, color, backColor, opacity) { }
 	
 			//Translates StringAlignment to coordinants	
-			internal new int GetEndY()
+			internal int GetAnchorX()
 			{
 				if(HorizontalAlignment == StringAlignment.Near)
 					return Bounds.Left + StartBar;		
@@ -928,7 +928,7 @@ namespace NinjaTrader.Indicator
 				SizeF size	= graphics.MeasureString(Text, Font);
 				if(MeasuredWidth==0)
 					MeasuredWidth=size.Width;
-				return new RectangleF(GetEndY(), GetEffectiveLabelY(), MeasuredWidth, size.Height);
+				return new RectangleF(GetAnchorX(), GetEffectiveLabelY(), MeasuredWidth, size.Height);
 			}
 			
 			internal override void Draw(Graphics graphics)
