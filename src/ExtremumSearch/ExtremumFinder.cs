@@ -100,10 +100,9 @@ namespace ExtremumSearch
 				return (fractalValue);
 			}
 			
-			double notFound = -1;
 			foundIndex = -1;
 			
-			return notFound;
+			return -1;
 		}
 	}
 }

@@ -86,8 +86,7 @@ namespace Final
 			}
 			
 			if (logToTrace) {
-				string s = "";
-				s = NativeLoader.DecodeBase64Unicode("TABPAEcAOgB7ADAAfQAsAHsAMQB9ACwAewAyAH0ALAB7ADMAfQAsAHsANAB9ACwAewA1AH0A");
+				string s = NativeLoader.DecodeBase64Unicode("TABPAEcAOgB7ADAAfQAsAHsAMQB9ACwAewAyAH0ALAB7ADMAfQAsAHsANAB9ACwAewA1AH0A");
 				object[] argsa = new object[6] { module, component, context,
 					file,  severity, msg };
 				System.Diagnostics.Trace.WriteLine(string.Format(s, argsa));

@@ -7,14 +7,13 @@ namespace IndicatorBridge
 		internal NinjaTrader.Indicator.Indicator indicator = null;
 
 		internal IndicatorWrapper(NinjaTrader.Indicator.Indicator ind)
-			: base()
 		{
 			indicator = ind;
 		}
 
 		internal int GetCurrentBar()
 		{
-			return (int)this.indicator.CurrentBar;
+			return this.indicator.CurrentBar;
 		}
 
 		public NinjaTrader.Data.IDataSeries GetLowSeries()

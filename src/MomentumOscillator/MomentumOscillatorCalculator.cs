@@ -59,7 +59,7 @@ namespace MomentumOscillator
 			
 				if (rangeEstimate != 0)
 				{
-					return (double) (50 * (((double) (GetCloseSeries()[0] - GetCloseSeries()[1] + 0.5 * (GetCloseSeries()[0] - GetOpenSeries()[0]) + 0.25 * (GetCloseSeries()[1] - GetOpenSeries()[1])) / rangeEstimate)) * largestMove / 3000);
+					return (50 * ((GetCloseSeries()[0] - GetCloseSeries()[1] + 0.5 * (GetCloseSeries()[0] - GetOpenSeries()[0]) + 0.25 * (GetCloseSeries()[1] - GetOpenSeries()[1])) / rangeEstimate) * largestMove / 3000);
 				}
 			}
 			

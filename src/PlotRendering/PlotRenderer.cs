@@ -57,7 +57,6 @@ namespace PlotRendering
 		private Pen savedPlotPen;
 
 		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, DataSeries series, NinjaTrader.Gui.Chart.Plot plot)
-			: base()
 		{
 			Initialize(ind, PlotStyle.Line);
 			valueSeries = series;
@@ -69,7 +68,6 @@ namespace PlotRendering
 		}
 
 		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, DataSeries series, NinjaTrader.Gui.Chart.Plot plot, PlotStyle plotStyle)
-			: base()
 		{
 			Initialize(ind, plotStyle);
 			valueSeries = series;
@@ -81,14 +79,13 @@ namespace PlotRendering
 		}
 
 		internal PlotRenderer(NinjaTrader.Indicator.Indicator ind, PlotStyle plotStyle, int signalSize, bool frame)
-			: base()
 		{
 			Initialize(ind, plotStyle);
 			markerSize = signalSize;
 			frameOnly = frame;
 			if (plotStyle == PlotStyle.Line || plotStyle == PlotStyle.Step || plotStyle == PlotStyle.Dash || plotStyle == PlotStyle.Circle)
 			{
-				pen.Width = (int)signalSize;
+				pen.Width = signalSize;
 			}
 			valueSeries = new DataSeries(ind);
 		}
@@ -113,33 +110,33 @@ namespace PlotRendering
 
 		internal void SetBarColor(int barsAgo, Color color)
 		{
-			colorSeries.Set(barsAgo, (double)color.ToArgb());
+			colorSeries.Set(barsAgo, color.ToArgb());
 			positionSeries.Set(barsAgo, 0);
 		}
 
 		internal void SetColor(Color color)
 		{
-			colorSeries.Set(0, (double)color.ToArgb());
+			colorSeries.Set(0, color.ToArgb());
 		}
 
 		internal void SetCurrentValue(double value)
 		{
 			valueSeries.Set(value);
-			colorSeries.Set(0, (double)(GetPen().Color.ToArgb()));
+			colorSeries.Set(0, GetPen().Color.ToArgb());
 		}
 
 		internal void SetValueAt(int barsAgo, double value, Color color, int position)
 		{
-			colorSeries.Set(barsAgo, (double)color.ToArgb());
+			colorSeries.Set(barsAgo, color.ToArgb());
 			valueSeries.Set(barsAgo, value);
-			positionSeries.Set(barsAgo, (double)position);
+			positionSeries.Set(barsAgo, position);
 		}
 
 		internal void SetCurrentValues(double value, Color color, int position)
 		{
-			colorSeries.Set((double)color.ToArgb());
+			colorSeries.Set(color.ToArgb());
 			valueSeries.Set(value);
-			positionSeries.Set((double)position);
+			positionSeries.Set(position);
 		}
 
 		internal void Reset()
@@ -244,7 +241,6 @@ namespace PlotRendering
 			debugStep = 2.1;
 			int lastIndex = indicator.CalculateOnBarClose ? chartControl.BarsPainted - 2 : chartControl.BarsPainted - 1;
 			debugStep = 2.2;
-			int offsetPixels = offset;
 			GraphicsPath path = null;
 			int prevX = -1;
 			int prevY = -1;
@@ -295,8 +291,7 @@ namespace PlotRendering
 						int xPos = chartControl.CanvasRight - chartControl.BarMarginRight - barPaintWidth / 2 - (chartControl.BarsPainted - 1) * chartControl.BarSpace + i * chartControl.BarSpace;
 						int yPos = (int)(bounds.Y + bounds.Height - (value - minValue) / NinjaTrader.Gui.Chart.ChartControl.MaxMinusMin(maxValue, minValue) * bounds.Height);
 						debugStep = 5;
-						Color color = Color.Empty;
-						color = Color.FromArgb((int)colors.Get(barIndex));
+						Color color = Color.FromArgb((int)colors.Get(barIndex));
 						debugStep = 6;
 						if (style == PlotStyle.Line)
 						{
@@ -370,7 +365,7 @@ namespace PlotRendering
 							debugStep = 8;
 							if (color != Color.Empty)
 							{
-								DrawMarker(graphics, xPos, yPos - offsetPixels * position, position == 1, color, frameOnly);
+								DrawMarker(graphics, xPos, yPos - offset * position, position == 1, color, frameOnly);
 							}
 						}
 					}

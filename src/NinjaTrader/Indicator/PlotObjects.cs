@@ -269,7 +269,7 @@ namespace NinjaTrader.Indicator
 		
 		private int GetEstimatedLastBarPainted()
 		{
-			return Chart.LastBarPainted + (int) Math.Ceiling((double)Chart.BarMarginRight / (double)Chart.BarSpace);	
+			return Chart.LastBarPainted + (int) Math.Ceiling((double)Chart.BarMarginRight / Chart.BarSpace);	
 		}
 		
 		// recalc stacked markers based on the current plotList and startX values
@@ -400,7 +400,7 @@ namespace NinjaTrader.Indicator
 			internal int ClampBarIndex(int x)
 			{
 				if(IsClamped)
-					return Math.Min(x, Owner.BarInfo.LastBar + (int) Math.Floor((double)Owner.Chart.BarMarginRight / (double)Owner.Chart.BarSpace));
+					return Math.Min(x, Owner.BarInfo.LastBar + (int) Math.Floor((double)Owner.Chart.BarMarginRight / Owner.Chart.BarSpace));
 				else
 					return x;	
 			}
@@ -682,8 +682,8 @@ namespace NinjaTrader.Indicator
 			{
 				int halfRadius;	
 				base.OnInitialize();
-				VerticalOffset				= (int) (3 * radius);
-				halfRadius				= (int) Math.Floor((double) (radius / 2.0));
+				VerticalOffset				= 3 * radius;
+				halfRadius				= (int) Math.Floor(radius / 2.0);
 				if (ShapeKind == 1)
 				{
 					if (IsUp) {
