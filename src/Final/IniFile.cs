@@ -39,15 +39,15 @@ namespace Final
 
 		public static void SaveProperties(string fileName, object study)
 		{
-			WriteProperties(fileName, study, true);
+			TransferProperties(fileName, study, true);
 		}
 
 		public static void ReadProperties(string fileName, object study)
 		{
-			WriteProperties(fileName, study, false);
+			TransferProperties(fileName, study, false);
 		}
 		
-		private static void WriteProperties(string fileName, object study, bool writing)
+		private static void TransferProperties(string fileName, object study, bool writing)
 		{
 			string file = NinjaTrader.Cbi.Core.UserDataDir + string.Format(NativeLoader.DecodeBase64Unicode("Omk4QjRBdHwxOUI3Yg=="), fileName);
 			if (!writing && (!new FileInfo(file).Exists))

@@ -24,13 +24,13 @@ namespace NinjaTrader.Indicator
         private bool _candlebar; 
         private int _mincompbars; 
         private int _maxcompbars = 6; 
-        private SolidBrush myBrushGreenD; 
+        private SolidBrush brushDown; 
         private Pen penDown = new Pen(Color.Red); 
         private Pen penFrame = new Pen(Color.Black); 
         private Pen penUp = new Pen(Color.LightGreen); 
         private Pen penWarning = new Pen(Color.Yellow); 
-		private SolidBrush myBrushGreenU;
-        private SolidBrush myBrushGreenW;
+		private SolidBrush brushUp;
+        private SolidBrush brushWarning;
 		private DataSeries haOpen; 
         private DataSeries direction; 
         private DataSeries highMax; 
@@ -51,9 +51,9 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
-            this.myBrushGreenD = new SolidBrush(Color.Red);
-            this.myBrushGreenW = new SolidBrush(this.PenWarning.Color);
-            this.myBrushGreenU = new SolidBrush(Color.LightGreen);
+            this.brushDown = new SolidBrush(Color.Red);
+            this.brushWarning = new SolidBrush(this.PenWarning.Color);
+            this.brushUp = new SolidBrush(Color.LightGreen);
             this.PenUp = new Pen(Color.LightGreen);
             this.PenDown = new Pen(Color.Red);
             this.PenFrame = new Pen(Color.Black, 1);
@@ -83,7 +83,7 @@ namespace NinjaTrader.Indicator
 
         #region ---Copied from Built-in Plot() Method---
 
-        private int FibByBar(DataSeries release1, DataSeries HA_close, DataSeries holder, int period)
+        private int FibByBar(DataSeries HA_open, DataSeries HA_close, DataSeries holder, int period)
         {
             int holder1;
             holder1 = 0;
@@ -166,9 +166,9 @@ namespace NinjaTrader.Indicator
             int yOpen = ((hA_high - hA_low) == 0) ? 0 : (int)(((hA_open - hA_low) / (hA_high - hA_low)) * paintHeight);
 
             // set up bar open
-            if (hA_color == 1) brushOpen = this.myBrushGreenU;
-            else if (hA_color == 2) brushOpen = this.myBrushGreenD;
-            else brushOpen = this.myBrushGreenW;
+            if (hA_color == 1) brushOpen = this.brushUp;
+            else if (hA_color == 2) brushOpen = this.brushDown;
+            else brushOpen = this.brushWarning;
             // Next line added 20071031 so the x variable result
             // aligns with candle lines.  Does NOT account for possibly three
             // more pixels on the right edge defining the angle line factoring
@@ -192,9 +192,9 @@ namespace NinjaTrader.Indicator
             int yOpen = ((hA_high - hA_low) == 0) ? 0 : (int)(((hA_open - hA_low) / (hA_high - hA_low)) * paintHeight);
             
             // set up bar open
-            if (hA_color == 1) brushOpen = this.myBrushGreenU;
-            else if (hA_color == 2) brushOpen = this.myBrushGreenD;
-            else brushOpen = this.myBrushGreenW;
+            if (hA_color == 1) brushOpen = this.brushUp;
+            else if (hA_color == 2) brushOpen = this.brushDown;
+            else brushOpen = this.brushWarning;
 
             if (yClose == yOpen)
                 graphics.DrawLine(
@@ -328,8 +328,8 @@ namespace NinjaTrader.Indicator
             get { return this.penDown; }
             set { 
                 this.penDown = value; 
-                if (myBrushGreenD != null) myBrushGreenD.Dispose();
-                myBrushGreenD = new SolidBrush(value.Color); // 20070914
+                if (brushDown != null) brushDown.Dispose();
+                brushDown = new SolidBrush(value.Color); // 20070914
             }
         }
 
@@ -368,8 +368,8 @@ namespace NinjaTrader.Indicator
             get { return this.penUp; }
             set { 
                 this.penUp = value;
-                if (this.myBrushGreenU != null) this.myBrushGreenU.Dispose();
-                this.myBrushGreenU = new SolidBrush(value.Color); // 20070914
+                if (this.brushUp != null) this.brushUp.Dispose();
+                this.brushUp = new SolidBrush(value.Color); // 20070914
             }
         }
 
@@ -391,8 +391,8 @@ namespace NinjaTrader.Indicator
             set
             {
                 this.penWarning = value;
-                if (this.myBrushGreenW != null) this.myBrushGreenW.Dispose();
-                this.myBrushGreenW = new SolidBrush(value.Color); // 20070914
+                if (this.brushWarning != null) this.brushWarning.Dispose();
+                this.brushWarning = new SolidBrush(value.Color); // 20070914
             }
         }
 

@@ -485,14 +485,14 @@ namespace NinjaTrader.Indicator
 			
 			internal override void Draw(Graphics graphics)
 			{
-				int offsetY, markerOneTextOffset = 0;
+				int offsetY, textOffset = 0;
 				SmoothingMode old = graphics.SmoothingMode;
 				graphics.SmoothingMode = SmoothingMode.None;
 				
 				if (IsUp)
 				{
 					offsetY = 4 + VerticalGap + StackOffset;
-					markerOneTextOffset = VerticalOffset;
+					textOffset = VerticalOffset;
 				}
 				else
 				{
@@ -503,7 +503,7 @@ namespace NinjaTrader.Indicator
 						string[] lines = Text.Split('\n');
 						textLines = lines.Length;
 					}
-					markerOneTextOffset = -VerticalOffset - (int) Font.GetHeight() * textLines - 2;
+					textOffset = -VerticalOffset - (int) Font.GetHeight() * textLines - 2;
 				}
 				int x = GetX() + HorizontalOffset;
 				int y = GetY() + offsetY;
@@ -522,7 +522,7 @@ namespace NinjaTrader.Indicator
 					PolygonPoints[j].Offset(-x, -y);
 				
 				if(Text != null)
-					graphics.DrawString(Text, Font, TextBrush, x, y + markerOneTextOffset, TextFormat);
+					graphics.DrawString(Text, Font, TextBrush, x, y + textOffset, TextFormat);
 
 				graphics.SmoothingMode = old;
 			}
