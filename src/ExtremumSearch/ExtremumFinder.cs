@@ -17,12 +17,7 @@ namespace ExtremumSearch
 			int foundIndex = -1;
 			
 			SearchExtremum(series, maxBars, leftStrength, rightStrength, 1, ref foundIndex);
-			if (foundIndex != -1)
-			{
-				return foundIndex;
-			}
-			
-			return -1;
+			return foundIndex;
 		}
 		
 		 internal int FindTroughIndex(NinjaTrader.Data.IDataSeries series, int maxBars, int leftStrength, int rightStrength)
@@ -30,12 +25,7 @@ namespace ExtremumSearch
 			int foundIndex = -1;
 			
 			SearchExtremum(series, maxBars, leftStrength, rightStrength, -1, ref foundIndex);
-			if (foundIndex != -1)
-			{
-				return foundIndex;
-			}
-			
-			return -1;
+			return foundIndex;
 		}
 		
 		 internal double SearchExtremum (NinjaTrader.Data.IDataSeries series, int maxBars, int leftStrength, int rightStrength, int direction, ref int foundIndex)
